@@ -61,6 +61,8 @@ public class Menu : MonoBehaviour
 		if (PlayerPrefs.GetInt("Music", 1) == 1 && mainMusic)
 		{
 			MusicLabel.text = "ON";
+			AudioManager.SetClip(mainMusic);
+			AudioManager.PlayMusic();
 		}
 		else
 		{

@@ -81,7 +81,7 @@ public class PopUpManager : MonoBehaviour
 	
 	public void SelectLevelOk()
 	{
-		if (_input.value != string.Empty && PlayerPrefs.GetInt("HighLevelNumber", 1) >= System.Convert.ToInt32(_input.value))
+		if (_input.value != string.Empty && PlayerPrefs.GetInt("HighLevelNumber", 1) >= System.Convert.ToInt32(_input.value) && System.Convert.ToInt32(_input.value) > 0)
 		{
 			PlayerPrefs.SetInt("LevelNumber", System.Convert.ToInt32(_input.value));
 			DisablePopUp();

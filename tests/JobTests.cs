@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// A test a job of shared/jobs.md, through the start's scene; one class, so none run in parallel.
+// One test for each job, played through the Scene; one class, so none run in parallel.
 public class JobTests
 {
 	const string Title = "title: LEVEL : 1, music ON (playing)", Level1 = "play: L1, dots below 2, above 2, on the circle 0";
